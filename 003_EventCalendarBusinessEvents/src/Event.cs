@@ -2,7 +2,7 @@ namespace EventCalendar.Business.Events
 {
     /// <summary>
     /// Plain holder for one calendar entry. Date is kept as text as read from the row. Month.Events
-    /// fills only Date, Description and Link, so Details and Image stay null there.
+    /// fills all five fields from the event procedure's row.
     /// </summary>
     public class Event
     {

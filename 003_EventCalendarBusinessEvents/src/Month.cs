@@ -65,8 +65,8 @@ namespace EventCalendar.Business.Events
                 queryParams.Add("@yearId", yearId);
                 queryParams.Add("@monthId", this.MonthID);
                                 
-                // The procedure is expected to return Date, Description and Link columns; a
-                // missing column throws when the row is read.
+                // The procedure is expected to return Date, Description, Link, Details and Image
+                // columns; a missing column throws when the row is read.
                 DataTable monthEvents = gw.ExecuteStoredProcedure(spName, queryParams);
                 List<Event> eventList = new List<Event>();
 
@@ -79,6 +79,8 @@ namespace EventCalendar.Business.Events
                     thisEvent.Date = Convert.ToString(monthEvents.Rows[i]["Date"]);
                     thisEvent.Description = Convert.ToString(monthEvents.Rows[i]["Description"]);
                     thisEvent.Link = Convert.ToString(monthEvents.Rows[i]["Link"]);
+                    thisEvent.Details = Convert.ToString(monthEvents.Rows[i]["Details"]);
+                    thisEvent.Image = Convert.ToString(monthEvents.Rows[i]["Image"]);
                     
                     eventList.Add(thisEvent);
                 }
