@@ -1,4 +1,6 @@
+using System.Collections;
 using System.Data;
+using System.Linq;
 using Microsoft.VisualStudio.TestTools.UnitTesting;
 
 namespace EventCalendar.TestHarness
@@ -37,20 +39,18 @@ namespace EventCalendar.TestHarness
             EventCalendar.DataAccessLayer.DatabaseGateway target = new EventCalendar.DataAccessLayer.DatabaseGateway();
             string storedProcedureTitle = string.Empty ;
             storedProcedureTitle = "spGetEvents";
-            string result= string.Empty;
-            result = "Month";
+            Hashtable queryParams = new Hashtable();
+            queryParams.Add("@yearId", TestData.YearId);
+            queryParams.Add("@monthId", (byte)3);
 
-            DataTable expectedResult = null;
-            // The stored procedure name and "Month" are passed in that order, so swapping them
-            // changes which argument the gateway receives as the procedure.
-            DataTable actualResult = target.GetData(storedProcedureTitle, result);
+            // March holds the two events that TestData put there, in the order they were added.
+            string[] expectedResult = {
+                "12 March|Launch <b> & \"quotes\" 'x'|https://example.org/3|Details of 12 March|/images/3.png",
+                "20 March||https://example.org/3|Details of 20 March|/images/3.png" };
+            // The stored procedure name and its parameters are passed as Month.Events passes them.
+            DataTable actualResult = target.ExecuteStoredProcedure(storedProcedureTitle, queryParams);
 
-            // With a null expected value, this check holds only when GetData returns null, and any
-            // returned table fails the test.
-            Assert.AreEqual(expectedResult, actualResult);
-            // Inconclusive throws, so a run that gets past the equality check is reported as
-            // inconclusive rather than passed.
-            Assert.Inconclusive("Verify the correctness of this test method.");
+            CollectionAssert.AreEqual(expectedResult, actualResult.Rows.Cast<DataRow>().Select(r => string.Join("|", r.ItemArray)).ToArray());
         }
     }
 }
