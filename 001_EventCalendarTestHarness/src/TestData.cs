@@ -42,6 +42,7 @@ namespace EventCalendar.TestHarness
             queryParams.Add("@Link", "https://example.org/" + monthId);
             queryParams.Add("@Details", "Details of " + date);
             queryParams.Add("@Image", "/images/" + monthId + ".png");
+            // ExecuteQuery returns the first result set and throws without one, hence the closing SELECT.
             new DatabaseGateway().ExecuteQuery("INSERT INTO EVENT (YearId, MonthId, Date, Description, Link, Details, Image) " +
                 "VALUES (@YearId, @MonthId, @Date, @Description, @Link, @Details, @Image); SELECT LAST_INSERT_ID()", queryParams);
         }
