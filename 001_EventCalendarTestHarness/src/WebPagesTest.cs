@@ -1,4 +1,6 @@
 using System.Linq;
+using System.Net;
+using System.Net.Http;
 using System.Text.RegularExpressions;
 using Microsoft.AspNetCore.Mvc.Testing;
 using Microsoft.VisualStudio.TestTools.UnitTesting;
@@ -47,10 +49,14 @@ namespace EventCalendar.TestHarness
         [TestMethod()]
         public void EventPageTest()
         {
-            string popup = factory.CreateClient().GetStringAsync("/Event?event=12%20March&month=3&year=" + TestData.Year).Result;
+            HttpClient client = factory.CreateClient();
+            string popup = client.GetStringAsync("/Event?event=12%20March&month=3&year=" + TestData.Year).Result;
 
             Assert.AreEqual(@"{'title':'Launch \u003cb\u003e \u0026 \""quotes\"" \'x\'', 'date':'12 March', " +
                 "'details':'Details of 12 March', 'link':'https://example.org/3', 'image':'/images/3.png'}", popup);
+            // No event with that date in the month, and no such month: no object, so popup opens nothing.
+            foreach (string query in new[] { "event=13%20March&month=3", "event=12%20March&month=13" })
+                Assert.AreEqual(HttpStatusCode.NotFound, client.GetAsync("/Event?" + query + "&year=" + TestData.Year).Result.StatusCode);
         }
     }
 }

@@ -6,7 +6,8 @@ using EventCalendar.Presenter;
 namespace EventCalendar.Web.Pages
 {
     /// <summary>
-    /// The event view: answers popup(query) with the object that DetailedEventPresenter writes.
+    /// The event view: answers popup(query) with the object that DetailedEventPresenter writes,
+    /// or 404 when no event matches.
     /// </summary>
     public class EventModel : PageModel, IDetailedEventView
     {
@@ -30,6 +31,8 @@ namespace EventCalendar.Web.Pages
         public IActionResult OnGet()
         {
             new DetailedEventPresenter(this).UpdateView();
+            if (JSONstring == null)
+                return NotFound();
             return Content(JSONstring, "text/plain");
         }
     }
