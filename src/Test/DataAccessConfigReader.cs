@@ -7,8 +7,8 @@ namespace Test
         public DataAccessConfigReader() 
         { 
             // Each read yields null when the key is absent from appSettings.
-            string value = ConfigurationManager.AppSettings["DataAccessLayer.ProviderName"];
-            string valu = ConfigurationManager.AppSettings["DataAccessLayer.ConnectionString"];
+            string providerName = ConfigurationManager.AppSettings["DataAccessLayer.ProviderName"];
+            string connectionString = ConfigurationManager.AppSettings["DataAccessLayer.ConnectionString"];
 
         }
 
