@@ -21,18 +21,18 @@ namespace EventCalendar.Presenter
             Calendar cal = new Calendar();
             cal.Year = _view.SelectedYear;
             _months = cal.Months;
-            // month and eve are null when nothing matches the view's month ID and date; the view
-            // then gets no object.
+            // month and selectedEvent are null when nothing matches the view's month ID and date;
+            // the view then gets no object.
             Month month = _months.Find(m => m.MonthID == _view.monthid);
-            Event eve = month == null ? null : month.Events.Find(e => e.Date == _view.date);
-            if (eve == null)
+            Event selectedEvent = month == null ? null : month.Events.Find(e => e.Date == _view.date);
+            if (selectedEvent == null)
             {
                 _view.JSONstring = null;
                 return;
             }
             // Values are quoted with single quotes, which JsEncode escapes. Convert.ToString turns
             // null into an empty string.
-            string json = "{'title':'" + JsEncode(eve.Description)+"', 'date':'"+JsEncode(eve.Date)+"', 'details':'"+JsEncode(eve.Details)+"', 'link':'"+JsEncode(eve.Link)+"', 'image':'"+JsEncode(eve.Image)+"'}";
+            string json = "{'title':'" + JsEncode(selectedEvent.Description)+"', 'date':'"+JsEncode(selectedEvent.Date)+"', 'details':'"+JsEncode(selectedEvent.Details)+"', 'link':'"+JsEncode(selectedEvent.Link)+"', 'image':'"+JsEncode(selectedEvent.Image)+"'}";
             _view.JSONstring = json;
         }
 

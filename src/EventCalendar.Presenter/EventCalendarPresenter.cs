@@ -95,25 +95,25 @@ namespace EventCalendar.Presenter
             eventHTML.Append("<table width=\"100%\" border=\"0\" cellspacing=\"0\" cellpadding=\"0\">");
             // A month with no events still gets an empty inner table, so the cell layout stays
             // intact.
-            foreach (Event link in month.Events)
+            foreach (Event thisEvent in month.Events)
             {
                 eventHTML.Append("<tr>");
                 eventHTML.Append("<td><strong>");
                 eventHTML.Append("<a href=\"#");
                 // Events whose description is exactly empty open the month-level popup instead of
                 // the event-level one. A null description takes the event branch.
-                if (link.Description != "")
-                    eventHTML.Append("\" onclick=\"popup('event=" + HtmlEncode(JsEncode(link.Date)) + "&month=" + month.MonthID + "&year=" + month.Year + "')\"> ");
+                if (thisEvent.Description != "")
+                    eventHTML.Append("\" onclick=\"popup('event=" + HtmlEncode(JsEncode(thisEvent.Date)) + "&month=" + month.MonthID + "&year=" + month.Year + "')\"> ");
                 else
                     eventHTML.Append("\" onclick=\"popup('month=" + month.MonthID + "&year=" + month.Year + "')\"> ");
 
-                eventHTML.Append(HtmlEncode(link.Date));
+                eventHTML.Append(HtmlEncode(thisEvent.Date));
                 eventHTML.Append("</a>");
 
                 eventHTML.Append("</strong>");
                 eventHTML.Append("<p>");
 
-                eventHTML.Append(HtmlEncode(link.Description));
+                eventHTML.Append(HtmlEncode(thisEvent.Description));
                 eventHTML.Append("</p></td></tr>");
             }
             eventHTML.Append("</table>");
