@@ -8,14 +8,14 @@ namespace EventCalendar.DataAccessLayer
     public class DatabaseGateway
     {
         public DatabaseGateway() { }
-        public DataTable ExecuteQuery(string SQlQuery)
+        public DataTable ExecuteQuery(string sqlQuery)
         {
             using (IDatabaseConnection objDatabaseConnection = new DatabaseConnection())
             {
                 DataSet objDataSet = new DataSet();
                 // The adapter opens nothing itself; it runs on the connection already opened by
                 // the DatabaseConnection constructor.
-                IDataAdapter objDataAdapter = objDatabaseConnection.CreateAdapter(objDatabaseConnection.CreateCommand(SQlQuery, CommandTypes.Query));
+                IDataAdapter objDataAdapter = objDatabaseConnection.CreateAdapter(objDatabaseConnection.CreateCommand(sqlQuery, CommandTypes.Query));
                 objDataAdapter.Fill(objDataSet);
                 // Only the first result set is returned; a query that yields no result set throws
                 // here rather than returning an empty table.
@@ -23,13 +23,13 @@ namespace EventCalendar.DataAccessLayer
             }
         }
 
-        public DataTable ExecuteQuery(string SQlQuery, Hashtable param)
+        public DataTable ExecuteQuery(string sqlQuery, Hashtable param)
         {
             IDatabaseConnection objDatabaseConnection = new DatabaseConnection();
             try
             {
                 DataSet objDataSet = new DataSet();
-                IDbCommand objDbCommand = objDatabaseConnection.CreateCommand(SQlQuery, CommandTypes.Query);
+                IDbCommand objDbCommand = objDatabaseConnection.CreateCommand(sqlQuery, CommandTypes.Query);
 
                 // Each key must be a string naming the parameter as the provider expects,
                 // including any prefix such as "@"; a null param throws here.
@@ -59,12 +59,12 @@ namespace EventCalendar.DataAccessLayer
             }
         }
 
-        public DataTable ExecuteStoredProcedure(string SQlQuery)
+        public DataTable ExecuteStoredProcedure(string storedProcedureName)
         {
             using (IDatabaseConnection objDatabaseConnection = new DatabaseConnection())
             {
                 DataSet objDataSet = new DataSet();
-                IDataAdapter objDataAdapter = objDatabaseConnection.CreateAdapter(objDatabaseConnection.CreateCommand(SQlQuery, CommandTypes.StoredProcedure));
+                IDataAdapter objDataAdapter = objDatabaseConnection.CreateAdapter(objDatabaseConnection.CreateCommand(storedProcedureName, CommandTypes.StoredProcedure));
                 objDataAdapter.Fill(objDataSet);
                 return objDataSet.Tables[0];
             }
@@ -74,13 +74,13 @@ namespace EventCalendar.DataAccessLayer
         /// Same flow as the parameterised query overload, but the text is the procedure name and
         /// the command type is StoredProcedure.
         /// </summary>
-        public DataTable ExecuteStoredProcedure(string SQlQuery, Hashtable param)
+        public DataTable ExecuteStoredProcedure(string storedProcedureName, Hashtable param)
         {
             IDatabaseConnection objDatabaseConnection = new DatabaseConnection();
             try
             {
                 DataSet objDataSet = new DataSet();
-                IDbCommand objDbCommand = objDatabaseConnection.CreateCommand(SQlQuery, CommandTypes.StoredProcedure);
+                IDbCommand objDbCommand = objDatabaseConnection.CreateCommand(storedProcedureName, CommandTypes.StoredProcedure);
 
                 foreach (DictionaryEntry de in param)
                 {
