@@ -33,7 +33,6 @@ namespace EventCalendar.DataAccessLayer
         private void CloseConnection()
         {
             _connection.Close();
-            return;
         }
 
         IDbConnection IDatabaseConnection.GetConnection
