@@ -31,14 +31,13 @@ namespace EventCalendar.TestHarness
         }
 
         /// <summary>
-        ///A test for GetData
+        ///A test for ExecuteStoredProcedure
         ///</summary>
         [TestMethod()]
-        public void GetDataTest()
+        public void ExecuteStoredProcedureTest()
         {
             EventCalendar.DataAccessLayer.DatabaseGateway target = new EventCalendar.DataAccessLayer.DatabaseGateway();
-            string storedProcedureTitle = string.Empty ;
-            storedProcedureTitle = "spGetEvents";
+            string storedProcedureTitle = "spGetEvents";
             Hashtable queryParams = new Hashtable();
             queryParams.Add("@yearId", TestData.YearId);
             queryParams.Add("@monthId", (byte)3);
